@@ -12,7 +12,6 @@ using System.Net.Http;
 using Newtonsoft.Json;
 using System.IO;
 using System.Diagnostics;
-using MahApps.Metro.Controls.Dialogs;
 
 namespace home
 {

@@ -18,10 +18,8 @@ using System.IO;
 using System.Net;
 using System.Linq;
 using System.Management;
-using FirstFloor.ModernUI.Windows.Converters;
 using FirstFloor.ModernUI.Windows;
 
-using IWshRuntimeLibrary;
 using Hardcodet.Wpf.TaskbarNotification;
 using System.Windows.Controls.Primitives;
 

@@ -1,8 +1,5 @@
 using FirstFloor.ModernUI.Windows.Controls;
 using home;
-using home.control;
-using TelreNor;
-using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
 using System;
 using System.Diagnostics;
