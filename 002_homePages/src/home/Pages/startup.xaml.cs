@@ -137,9 +137,10 @@ namespace home.Pages
                 RegistryKey runkey64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                 RegistryKey startupApprovedKey = view32.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
                 RegistryKey startupApprovedKeyWow64 = view32.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run32", true);
+                RegistryKey startupApprovedKey64 = null;
                 if (Environment.Is64BitOperatingSystem)
                 {
-                    RegistryKey startupApprovedKey64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
+                    startupApprovedKey64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
                     startupApprovedKeyWow64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run32", true);
                 }
 
@@ -171,8 +172,8 @@ namespace home.Pages
                     {
                         foreach (String valueName in runkey64.GetValueNames())
                         {
-                            string status = Get_Value_Status(startupApprovedKeyWow64, valueName);
-                            entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKeyWow64 });
+                            string status = Get_Value_Status(startupApprovedKey64, valueName);
+                            entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKey64 });
                         }
                     }
                 }
