@@ -61,6 +61,7 @@ namespace home.Pages
                     }
                 }
             }
+            public RegistryKey Run_Key { get; set; }
             public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
             public void NotifyPropertyChanged(string propName)
             {
@@ -128,20 +129,21 @@ namespace home.Pages
                 RegistryKey startupApprovedKeyuser = currentView_HKLM.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
                 //End Current User - Run
                 //LocalMachine
-                RegistryKey view32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
+                RegistryKey view32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
                 RegistryKey view64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
 
-                // RegistryView.Default follows the process bitness, so "view32" is a 32-bit view
-                // only when the process itself is 32-bit.
-                RegistryKey runkey32 = view32.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                RegistryKey runkey64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                RegistryKey startupApprovedKey = view32.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
-                RegistryKey startupApprovedKeyWow64 = view32.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run32", true);
+                // "view32" is the 32-bit view whatever the process bitness. The machine Run keys
+                // are only read, and the approval keys are opened read-only where the user may not
+                // write them, so a user who is not an administrator still gets the list.
+                RegistryKey runkey32 = view32.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
+                RegistryKey runkey64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
+                RegistryKey startupApprovedKey = Open_Machine_Key(view32, "Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run");
+                RegistryKey startupApprovedKeyWow64 = Open_Machine_Key(view32, "Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run32");
                 RegistryKey startupApprovedKey64 = null;
                 if (Environment.Is64BitOperatingSystem)
                 {
-                    startupApprovedKey64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
-                    startupApprovedKeyWow64 = view64.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run32", true);
+                    startupApprovedKey64 = Open_Machine_Key(view64, "Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run");
+                    startupApprovedKeyWow64 = Open_Machine_Key(view64, "Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run32");
                 }
 
                 //On both X86 and x64 systems, CurrentUser - Run does not get redirected
@@ -153,7 +155,7 @@ namespace home.Pages
                         string status = Get_Value_Status(startupApprovedKeyuser, valueName);
                         // The approved key is stored with the entry so that Enable and Disable
                         // write to the key this status was read from.
-                        entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKeyuser });
+                        entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKeyuser, Run_Key = key1 });
                     }
                 }
                 //On x64 this key is redirected to HKLM\Software\Wow6432Node\Microsoft\Windows\CurrentVersion\Run
@@ -162,7 +164,7 @@ namespace home.Pages
                     foreach (String valueName in runkey32.GetValueNames())
                     {
                         string status = Get_Value_Status(startupApprovedKeyWow64, valueName);
-                        entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKeyWow64 });
+                        entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKeyWow64, Run_Key = runkey32 });
                     }
                 }
                 //This key is only availiable on x64
@@ -173,7 +175,7 @@ namespace home.Pages
                         foreach (String valueName in runkey64.GetValueNames())
                         {
                             string status = Get_Value_Status(startupApprovedKey64, valueName);
-                            entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKey64 });
+                            entries.Add(new MyRegEntry() { Name = valueName, Status = status, Status_Key = startupApprovedKey64, Run_Key = runkey64 });
                         }
                     }
                 }
@@ -204,6 +206,12 @@ namespace home.Pages
 
             catch (Exception ex)
             {
+                Diskwarning txtbox = new Diskwarning()
+                {
+                    txt = { Text = ex.Message }
+                };
+
+                txtbox.Show();
             }
 
         }
@@ -215,28 +223,24 @@ namespace home.Pages
 
             for (int i = 0; i < selected.Count; i++)
             {
-                string keyName = "Software\\Microsoft\\Windows\\CurrentVersion\\Run";
-                // The key is opened and disposed once per item, so a failure on one item does not
-                // leave it open for the next.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(keyName, true);
+                // The value is deleted from the Run key the entry was listed from.
+                RegistryKey key = ((startup.MyRegEntry)selected[i]).Run_Key;
 
                 try
                 {
-                    // Only the user's Run key is opened here. For an entry listed from a machine
-                    // key, DeleteValue throws, the catch skips the removal, and the entry stays in
-                    // the list.
+                    // The machine Run keys are opened read-only. For an entry listed from one,
+                    // DeleteValue throws, the catch shows why, and the entry stays in the list.
                     key.DeleteValue(((startup.MyRegEntry)selected[i]).Name);
-                    entries.Remove(entries.Where(k => k.Name == ((startup.MyRegEntry)selected[i]).Name).Single());
+                    entries.Remove((startup.MyRegEntry)selected[i]);
                 }
                 catch (Exception ex)
                 {
-                }
-                finally
-                {
-                    if (key != null)
+                    Diskwarning txtbox = new Diskwarning()
                     {
-                        key.Dispose();
-                    }
+                        txt = { Text = ex.Message }
+                    };
+
+                    txtbox.Show();
                 }
             }
 
@@ -246,8 +250,7 @@ namespace home.Pages
         private void startupall_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             var X = (MyRegEntry)startupall.SelectedValue;
-            // A null selection, such as after the list is cleared, leaves both buttons as they
-            // were.
+            // A null selection, such as after the list is cleared, turns both buttons off.
             if (X != null)
             {
                 // Only the exact text "Enabled" enables the Disable button. Any other status
@@ -263,6 +266,11 @@ namespace home.Pages
                     DisableStartup.IsEnabled = false;
                 }
             }
+            else
+            {
+                EnableStartup.IsEnabled = false;
+                DisableStartup.IsEnabled = false;
+            }
         }
 
         private void EnableStartup_Click(object sender, RoutedEventArgs e)
@@ -277,10 +285,8 @@ namespace home.Pages
             try
             {
                 key.SetValue(selected_name, value, RegistryValueKind.Binary);
-                // The lookup is by name, so the first entry with this name is also marked. When
-                // one name is listed under several Run keys, that entry may not be the selected
-                // one.
-                MyRegEntry amb = entries.FirstOrDefault(i => i.Name == selected_name);
+                // Only an entry with this name whose status is read from the same key is marked.
+                MyRegEntry amb = entries.FirstOrDefault(i => i.Name == selected_name && i.Status_Key == key);
                 if (amb != null)
                 {
                     amb.Status = "Enabled";
@@ -292,14 +298,16 @@ namespace home.Pages
                 if (selectedIndex >= 0 && selectedIndex < startupall.Items.Count)
                 {
                     startupall.SelectedItem = startupall.Items[selectedIndex];
-                    // The layout pass must run first so the new row's container exists. Before
-                    // that, ContainerFromIndex can return null.
+                    // The row is scrolled into view and the layout pass run first, so the new row's
+                    // container exists. Before that, ContainerFromIndex can return null.
+                    startupall.ScrollIntoView(startupall.SelectedItem);
                     startupall.UpdateLayout();
                     ((ListViewItem)startupall.ItemContainerGenerator.ContainerFromIndex(selectedIndex)).Focus();
                 }
                 else if (selectedIndex == startupall.Items.Count)
                 {
                     startupall.SelectedItem = startupall.Items[0];
+                    startupall.ScrollIntoView(startupall.SelectedItem);
                     startupall.UpdateLayout();
                     ((ListViewItem)startupall.ItemContainerGenerator.ContainerFromIndex(0)).Focus();
                 }
@@ -336,7 +344,7 @@ namespace home.Pages
             try
             {
                 key.SetValue(selected_name, value, RegistryValueKind.Binary);
-                MyRegEntry amb = entries.FirstOrDefault(i => i.Name == selected_name);
+                MyRegEntry amb = entries.FirstOrDefault(i => i.Name == selected_name && i.Status_Key == key);
                 if (amb != null)
                 {
                     amb.Status = "Disabled";
@@ -346,12 +354,14 @@ namespace home.Pages
                 if (selectedIndex >= 0 && selectedIndex < startupall.Items.Count)
                 {
                     startupall.SelectedItem = startupall.Items[selectedIndex];
+                    startupall.ScrollIntoView(startupall.SelectedItem);
                     startupall.UpdateLayout();
                     ((ListViewItem)startupall.ItemContainerGenerator.ContainerFromIndex(selectedIndex)).Focus();
                 }
                 else if (selectedIndex == startupall.Items.Count)
                 {
                     startupall.SelectedItem = startupall.Items[0];
+                    startupall.ScrollIntoView(startupall.SelectedItem);
                     startupall.UpdateLayout();
                     ((ListViewItem)startupall.ItemContainerGenerator.ContainerFromIndex(0)).Focus();
                 }
@@ -363,15 +373,15 @@ namespace home.Pages
         }
 
         /// <summary>
-        /// An absent value counts as Enabled. Otherwise the bytes are compared as hyphenated hex,
-        /// so only 12 bytes of 02 followed by eleven 00 ("02-00-00-00-00-00-00-00-00-00-00-00")
-        /// count as Enabled. Any other content or length counts as Disabled. A value that is not
-        /// binary makes the cast throw.
+        /// An absent value, or an absent approval key, counts as Enabled. Otherwise the bytes are
+        /// compared as hyphenated hex, so only 12 bytes of 02 followed by eleven 00
+        /// ("02-00-00-00-00-00-00-00-00-00-00-00") count as Enabled. Any other content or length
+        /// counts as Disabled. A value that is not binary makes the cast throw.
         /// </summary>
         private string Get_Value_Status(RegistryKey key, string value)
         {
             string _status = "";
-            byte[] obj = (byte[])key.GetValue(value);
+            byte[] obj = (byte[])key?.GetValue(value);
             if (obj == null)
             {
                 _status = "Enabled";
@@ -389,6 +399,21 @@ namespace home.Pages
                 }
             }
             return _status;
+        }
+
+        /// <summary>
+        /// Opens a machine key for writing, or read-only where the user may not write it.
+        /// </summary>
+        private RegistryKey Open_Machine_Key(RegistryKey view, string name)
+        {
+            try
+            {
+                return view.OpenSubKey(name, true);
+            }
+            catch (System.Security.SecurityException)
+            {
+                return view.OpenSubKey(name);
+            }
         }
         #endregion
     }
