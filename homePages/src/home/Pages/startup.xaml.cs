@@ -113,7 +113,7 @@ namespace home.Pages
         {
 
         }
-        #region Get Sored Startup Programs
+        #region Get Stored Startup Programs
 
         private void Tile_Click_1(object sender, RoutedEventArgs e)
         {
@@ -123,10 +123,10 @@ namespace home.Pages
                 // twice.
                 entries.Clear();
                 //CurrentUser - Run
-                RegistryKey currentView_HKLM = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
-                RegistryKey key1 = currentView_HKLM.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                RegistryKey currentView_HKCU = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
+                RegistryKey key1 = currentView_HKCU.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                 //startupApproved Key
-                RegistryKey startupApprovedKeyuser = currentView_HKLM.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
+                RegistryKey startupApprovedKeyuser = currentView_HKCU.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\StartupApproved\\Run", true);
                 //End Current User - Run
                 //LocalMachine
                 RegistryKey view32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
@@ -278,7 +278,7 @@ namespace home.Pages
             // Twelve bytes with only the first set to 2 is exactly the pattern Get_Value_Status
             // reads as Enabled, so a later listing shows the same state.
             byte[] value = new byte[12];
-            value[0] = (2);
+            value[0] = 2;
             MyRegEntry selected_item = (MyRegEntry)startupall.SelectedItem;
             RegistryKey key = selected_item.Status_Key;
             string selected_name = selected_item.Name;
@@ -326,18 +326,18 @@ namespace home.Pages
             // The first byte is 3, so this data never matches the Enabled pattern and
             // Get_Value_Status reads it back as Disabled.
             byte[] value = new byte[12];
-            value[0] = (byte)(3);
-            value[1] = (byte)(0);
-            value[2] = (byte)(0);
-            value[3] = (byte)(0);
-            value[4] = (byte)(144);
-            value[5] = (byte)(49);
-            value[6] = (byte)(76);
-            value[7] = (byte)(98);
-            value[8] = (byte)(241);
-            value[9] = (byte)(209);
-            value[10] = (byte)(1);
-            value[11] = (byte)(102);
+            value[0] = 3;
+            value[1] = 0;
+            value[2] = 0;
+            value[3] = 0;
+            value[4] = 144;
+            value[5] = 49;
+            value[6] = 76;
+            value[7] = 98;
+            value[8] = 241;
+            value[9] = 209;
+            value[10] = 1;
+            value[11] = 102;
             MyRegEntry selected_item = (MyRegEntry)startupall.SelectedItem;
             RegistryKey key = selected_item.Status_Key;
             string selected_name = selected_item.Name;
